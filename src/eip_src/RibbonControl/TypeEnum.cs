@@ -11,4 +11,12 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
         Small,
         Collapsed
     }
+
+    [TypeConverter(typeof(EnumConverter))]
+    public enum ControlSizeStyle
+    {
+        Large,
+        Medium,
+        Small
+    }
 }

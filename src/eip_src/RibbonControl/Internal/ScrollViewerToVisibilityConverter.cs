@@ -42,7 +42,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                 type = values[index].GetType();
                 if (type != typeof(double))
                 {
-                    throw new InvalidOperationException(Localization.GetString("3rd-6th Binding Source must be double type"));
+                    throw new InvalidOperationException(Localization.GetString("ScrollVisibilityConverterSecondBindingError"));
                 }
             }
 
