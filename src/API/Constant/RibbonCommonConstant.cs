@@ -28,13 +28,14 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 
         /// <summary>
         /// Raises ToolTipChangedEvent from the element, with the tooltip to show (null hides it) and the mouse position on screen
+        /// (0, 0 when the element is no longer shown, as after its group collapsed under the mouse)
         /// </summary>
         /// <param name="e">The mouse event args</param>
         /// <param name="element">The element the mouse is on</param>
         /// <param name="toolTip">The tooltip to show, or null</param>
         public static void ProcessMouseEnter(MouseEventArgs e, UIElement element, RibbonToolTip toolTip)
         {
-            Point posToScreen = element.PointToScreen(e.GetPosition(element));
+            Point posToScreen = PresentationSource.FromVisual(element) != null ? element.PointToScreen(e.GetPosition(element)) : new Point();
             element.RaiseEvent(new ToolTipChangedEventArgs(ToolTipChangedEvent, toolTip, posToScreen));
         }
 

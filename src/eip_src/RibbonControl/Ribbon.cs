@@ -209,7 +209,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             RibbonToolTip resultToolTip = args.TooltipContent;
 
             Point ribbonPoint = PointToScreen(new Point(0, 0));
-            Point toolTipPoint = new Point(args.PosToScreen.Y - ribbonPoint.X, args.PosToScreen.Y - ribbonPoint.Y);
+            Point toolTipPoint = new Point(args.PosToScreen.X - ribbonPoint.X, args.PosToScreen.Y - ribbonPoint.Y);
             double posXScreen = args.PosToScreen.X;
             Point toolTipPointFromScreen = this.PointFromScreen(new Point(posXScreen, 0));
 
@@ -241,7 +241,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
         private void mainTabControl_SelectionChanged(object sender, SelectionChangedEventArgs args)
         {
             TabControl tabControl = sender as TabControl;
-            if (tabControl == null)
+            if (tabControl == null || args.OriginalSource != tabControl)
             {
                 return;
             }
@@ -308,6 +308,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
         private void OnRibbonUnloaded(object sender, RoutedEventArgs e)
         {
             this.Unloaded -= OnRibbonUnloaded;
+            this.Loaded += OnRibbonLoaded;
 
             Window window = Window.GetWindow(this);
             if (window != null)

@@ -160,7 +160,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                  {
                      tabContentGrid.Children.Remove(tabContentBorder);
                  }
-                 if (tabPopupPanel != null)
+                 if (tabPopupPanel != null && !tabPopupPanel.Children.Contains(tabContentBorder))
                  {
                      tabPopupPanel.Children.Add(tabContentBorder);
                  }
@@ -172,7 +172,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                  {
                      tabPopupPanel.Children.Clear();
                  }
-                 if (tabContentGrid != null)
+                 if (tabContentGrid != null && !tabContentGrid.Children.Contains(tabContentBorder))
                  {
                      tabContentGrid.Children.Insert(0, tabContentBorder);
                  }
