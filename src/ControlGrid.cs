@@ -123,10 +123,10 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 
         #region Field
 
-        private double largeWidth = 150.0;
-        private double mediumWidth = 100.0;
-        private double smallWidth = 80.0;
-        private double collapsedWidth = 50.0;
+        private double largeWidth = RibbonConstant.DefaultGroupLargeWidth;
+        private double mediumWidth = RibbonConstant.DefaultGroupMediumWidth;
+        private double smallWidth = RibbonConstant.DefaultGroupSmallWidth;
+        private double collapsedWidth = RibbonConstant.CollapsedGroupWidth;
 
         private int groupsCount = 0;
 
@@ -152,7 +152,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             for (int i = 0; i < FullRowSpan; i++)
             {
                 RowDefinition rowDefinition = new RowDefinition();
-                rowDefinition.Height = new GridLength(22.0);
+                rowDefinition.Height = new GridLength(RibbonConstant.ControlOneThirdHeight);
                 this.RowDefinitions.Add(rowDefinition);
             }
         }
@@ -201,9 +201,9 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 
                 uiElement.Arrange(
                          new Rect(controlPositionArray[currentLayoutIndex][i].XPos,
-                                  controlPositionArray[currentLayoutIndex][i].RowIndex * 22.0,
+                                  controlPositionArray[currentLayoutIndex][i].RowIndex * RibbonConstant.ControlOneThirdHeight,
                                   controlPositionArray[currentLayoutIndex][i].ControlWidth,
-                                  controlPositionArray[currentLayoutIndex][i].RowSpan * 22.0));
+                                  controlPositionArray[currentLayoutIndex][i].RowSpan * RibbonConstant.ControlOneThirdHeight));
             }
 
             return arrangeBounds;
@@ -309,7 +309,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             groupView.SmallWidth = SmallWidth;
             groupView.CollapsedWidth = CollapsedWidth;
 
-            if (SmallWidth < 50.0)
+            if (SmallWidth < RibbonConstant.CollapsedGroupWidth)
             {
                 groupView.IsCollapsedEnabled = false;
             }
@@ -433,7 +433,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             mediumWidth += innerBorderPadding;
             smallWidth += innerBorderPadding;
 
-            collapsedWidth = 50.0 + innerBorderPadding;
+            collapsedWidth = RibbonConstant.CollapsedGroupWidth + innerBorderPadding;
             if (collapsedWidth >= smallWidth)
             {
                 collapsedWidth = smallWidth;
@@ -852,9 +852,9 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                                    + GroupContentConstant.Padding.Left + GroupContentConstant.Padding.Right + GroupContentConstant.ItemPanelMargin.Left + GroupContentConstant.ItemPanelMargin.Right;
 
             largeWidth = delLength + innerBorderPadding;
-            mediumWidth = ((delLength > 50.0) ? 50.0 : delLength) + innerBorderPadding;
-            smallWidth = ((delLength > 50.0) ? 50.0 : delLength) + innerBorderPadding;
-            collapsedWidth = 50.0 + innerBorderPadding;
+            mediumWidth = ((delLength > RibbonConstant.CollapsedGroupWidth) ? RibbonConstant.CollapsedGroupWidth : delLength) + innerBorderPadding;
+            smallWidth = ((delLength > RibbonConstant.CollapsedGroupWidth) ? RibbonConstant.CollapsedGroupWidth : delLength) + innerBorderPadding;
+            collapsedWidth = RibbonConstant.CollapsedGroupWidth + innerBorderPadding;
 
         }
 

@@ -108,7 +108,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
         // Initializes the properties and collections.
         private void InitializeProperties()
         {
-            GroupImageSource = new BitmapImage(new Uri("/Welbetor.IA.iPCS.Platform.View.CWF.Ribbon;component/./Image/star.ico", UriKind.Relative));
+            GroupImageSource = new BitmapImage(new Uri(RibbonConstant.ImageDefault, UriKind.Relative));
 
             SetValue(ControlsProperty, new ControlCollection());
         }

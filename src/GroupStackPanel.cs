@@ -20,10 +20,10 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 
         #region Variables
 
-        private double largeWidth = 150;
-        private double mediumWidth = 100;
-        private double smallWidth = 80;
-        private double collapsedWidth = 50;
+        private double largeWidth = RibbonConstant.DefaultGroupLargeWidth;
+        private double mediumWidth = RibbonConstant.DefaultGroupMediumWidth;
+        private double smallWidth = RibbonConstant.DefaultGroupSmallWidth;
+        private double collapsedWidth = RibbonConstant.CollapsedGroupWidth;
         private ArrayList ResizeMatrixArray = new ArrayList();
 
         #endregion
@@ -100,13 +100,13 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                 {
                     GroupView groupView = (GroupView)child;
 
-                    finalWidth += groupView.CollapsedWidth + 2;
+                    finalWidth += groupView.CollapsedWidth + RibbonConstant.GroupMargin;
                 }
             }
 
             if (availableSize.Width == Double.PositiveInfinity)
             {
-                availableSize.Width = Math.Max(50, finalWidth);
+                availableSize.Width = Math.Max(RibbonConstant.MinGroupWidth, finalWidth);
             }
             else
             {
@@ -116,7 +116,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 
             if (availableSize.Height == Double.PositiveInfinity)
             {
-                availableSize.Height = 100;
+                availableSize.Height = RibbonConstant.GroupHeight;
             }
 
             return availableSize;
@@ -154,7 +154,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                     double width = groupView.CurrentWidth;
 
                     groupView.Arrange(new Rect(offset, 0, width, arrangeBounds.Height));
-                    offset += width + 2;
+                    offset += width + RibbonConstant.GroupMargin;
                 }
             }
             return arrangeBounds;
@@ -303,10 +303,10 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                 {
                     GroupView groupView = (GroupView)child;
 
-                    largeWidth += groupView.LargeWidth + 2;
-                    mediumWidth += groupView.MediumWidth + 2;
-                    smallWidth += groupView.SmallWidth + 2;
-                    collapsedWidth += groupView.CollapsedWidth + 2;
+                    largeWidth += groupView.LargeWidth + RibbonConstant.GroupMargin;
+                    mediumWidth += groupView.MediumWidth + RibbonConstant.GroupMargin;
+                    smallWidth += groupView.SmallWidth + RibbonConstant.GroupMargin;
+                    collapsedWidth += groupView.CollapsedWidth + RibbonConstant.GroupMargin;
                 }
             }
         }

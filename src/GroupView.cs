@@ -17,10 +17,10 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
         private Grid contentPanel;
         private ToggleButton collapsedGroupButton;
 
-        private double largeWidth = 150;
-        private double mediumWidth = 100;
-        private double smallWidth = 80;
-        private double collapsedWidth = 50;
+        private double largeWidth = RibbonConstant.DefaultGroupLargeWidth;
+        private double mediumWidth = RibbonConstant.DefaultGroupMediumWidth;
+        private double smallWidth = RibbonConstant.DefaultGroupSmallWidth;
+        private double collapsedWidth = RibbonConstant.CollapsedGroupWidth;
 
         private GroupSizeState stateUsing;
 
@@ -30,7 +30,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 
         public static readonly DependencyProperty IsAutoLayoutProperty;
 
-        private double currentWidth = 150;//取り合えずLargeで，べた書き
+        private double currentWidth = RibbonConstant.DefaultGroupLargeWidth;//取り合えずLargeで
 
         private bool isCollapsedEnabled = true;
 
@@ -191,7 +191,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
         protected override Size MeasureOverride(Size availableSize)
         {
 
-            availableSize.Height = 100;
+            availableSize.Height = RibbonConstant.GroupHeight;
             double width = availableSize.Width;
             SelectWidth(CurrentState, ref width);
             availableSize.Width = width;

@@ -24,7 +24,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
         public static readonly DependencyProperty RibbonHeightProperty = DependencyProperty.Register("RibbonHeight",
                                                               typeof(double),
                                                               typeof(Ribbon),
-                                                              new PropertyMetadata(125.0, null));
+                                                              new PropertyMetadata(RibbonConstant.MaxRibbonHeight, null));
         public static readonly DependencyProperty SelectedIndexProperty = Selector.SelectedIndexProperty.AddOwner(typeof(Ribbon));
         public static readonly DependencyProperty TabsProperty = DependencyProperty.Register("Tabs",
                                                     typeof(TabCollection),
@@ -225,9 +225,9 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                 mainToolTip.VerticalOffset = ToolTipConstant.VerticalOffset;
             }
 
-            if (toolTipPoint.Y >= 125)
+            if (toolTipPoint.Y >= RibbonConstant.MaxRibbonHeight)
             {
-                mainToolTip.VerticalOffset += 100 - (2 * GroupOuterConstant.Margin.Bottom) - GroupOuterConstant.Margin.Top - TabItemConstant.ContentPanelMargin.Bottom;
+                mainToolTip.VerticalOffset += RibbonConstant.GroupHeight - (2 * GroupOuterConstant.Margin.Bottom) - GroupOuterConstant.Margin.Top - TabItemConstant.ContentPanelMargin.Bottom;
             }
         }
         #endregion
@@ -254,12 +254,12 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             if (this.IsMinimized == true)
             {
                 this.SelectedIndex = -1;
-                this.SetValue(Ribbon.RibbonHeightProperty, 25.0);
+                this.SetValue(Ribbon.RibbonHeightProperty, RibbonConstant.MinRibbonHeight);
             }
             else
             {
                 this.SelectedIndex = previousSelectIndex;
-                this.SetValue(Ribbon.RibbonHeightProperty, 125.0);
+                this.SetValue(Ribbon.RibbonHeightProperty, RibbonConstant.MaxRibbonHeight);
             }
 
             if (mainTabControl != null)

@@ -55,7 +55,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
              if (e.Property.ToString() == "Height")
              {
                  bool previousState = isMinimized;
-                 if (this.Height == 25.0)
+                 if (this.Height == RibbonConstant.MinRibbonHeight)
                  {
                      isMinimized = true;
                  }

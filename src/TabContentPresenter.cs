@@ -28,7 +28,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                      availableSize.Width = desiredSize.Width;
 
                  if (availableSize.Height == System.Double.PositiveInfinity)
-                     availableSize.Height = 100;
+                     availableSize.Height = RibbonConstant.GroupHeight;
 
                  return availableSize;
              }
