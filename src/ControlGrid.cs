@@ -465,10 +465,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 
         private void CalculateOtherSubGroup(int index, int controlIndex, ref double largeColumnXPos, ref double mediumColumnXPos, ref double smallColumnXPos)
         {
-            bool isSingleColumnRestricted = subGroups[index].IsOneColumnRestricted;
-
             UIElementCollection children = this.InternalChildren;
-            int childrenLength = children.Count;
 
             subGroups[index].LargeWidth = 0.0;
             subGroups[index].MediumWidth = 0.0;
@@ -524,10 +521,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 
         private void CalculateOneColumnSubGroup(int index, int controlIndex, ref double largeColumnXPos, ref double mediumColumnXPos, ref double smallColumnXPos)
         {
-            bool isSingleColumnRestricted = subGroups[index].IsOneColumnRestricted;
-
             UIElementCollection children = this.InternalChildren;
-            int childrenLength = children.Count;
 
             subGroups[index].LargeWidth = 0.0;
             subGroups[index].MediumWidth = 0.0;
@@ -576,10 +570,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 
         private void CalculateDoubleSubGroup(int index, int controlIndex, ref double largeColumnXPos, ref double mediumColumnXPos, ref double smallColumnXPos)
         {
-            bool isSingleColumnRestricted = subGroups[index].IsOneColumnRestricted;
-
             UIElementCollection children = this.InternalChildren;
-            int childrenLength = children.Count;
 
             subGroups[index].LargeWidth = 0.0;
             subGroups[index].MediumWidth = 0.0;
@@ -636,7 +627,6 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             bool isSingleColumnRestricted = subGroups[index].IsOneColumnRestricted;
 
             UIElementCollection children = this.InternalChildren;
-            int childrenLength = children.Count;
 
             subGroups[index].LargeWidth = 0.0;
             subGroups[index].MediumWidth = 0.0;
@@ -654,7 +644,6 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                 return;
             }
 
-            uiElement.GetType().GetInterface("IRibbonControl");
             IRibbonControl iRControl = uiElement as IRibbonControl;
 
             int rowIndex = 0;

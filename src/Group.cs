@@ -192,10 +192,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
         // One of the BaseModel dependency properties.
         protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
         {
-
-            string type = e.Property.ToString();
-
-            switch (type)
+            switch (e.Property.ToString())
             {
                 case "TitleBackground":
                     if (TitleBackgroundChangedEvent != null)

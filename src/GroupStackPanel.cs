@@ -235,7 +235,6 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 
                 hContent = (FrameworkElement)children[i];
                 child = VisualTreeHelper.GetChild(hContent, 0);
-                Type childType = child.GetType();
 
 
                 groupView = (GroupView)child;

@@ -196,9 +196,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             SelectWidth(CurrentState, ref width);
             availableSize.Width = width;
 
-            Size desiredSize = base.MeasureOverride(availableSize);
-
-            return desiredSize;
+            return base.MeasureOverride(availableSize);
         }
 
         #endregion

@@ -37,7 +37,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
         public static readonly DependencyProperty ToolTipXPosProperty = DependencyProperty.Register("ToolTipXPos",
                                                     typeof(double),
                                                     typeof(Ribbon),
-                                                    new PropertyMetadata((double)0.0, null, new CoerceValueCallback(EvaluateToolTipXPos)));
+                                                    new PropertyMetadata(0.0, null, new CoerceValueCallback(EvaluateToolTipXPos)));
         private BaseCommand ribbonMinimizedCommand;
         public static readonly RoutedEvent SelectionChangedEvent = EventManager.RegisterRoutedEvent
                                                                    ("SelectionChanged",
@@ -157,9 +157,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 
         private static object EvaluateToolTipXPos(DependencyObject d, object value)
         {
-            FrameworkElement frameworkElement = (FrameworkElement)d;
-            double currentPositon = (double)value;
-            return currentPositon;
+            return value;
         }
 
         #endregion
