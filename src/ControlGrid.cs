@@ -128,7 +128,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
         private double smallWidth = RibbonConstant.DefaultGroupSmallWidth;
         private double collapsedWidth = RibbonConstant.CollapsedGroupWidth;
 
-        private int groupsCount = 0;
+        private int subGroupsCount = 0;
 
         private List<SubGroup> subGroups = new List<SubGroup>();
         private List<Double>[] columnWidthArray = new List<Double>[TotalLayoutTypes];
@@ -388,7 +388,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                 }
             }
 
-            groupsCount = subGroups.Count;
+            subGroupsCount = subGroups.Count;
         }
 
         private void CalculateGroupInfo()
@@ -400,9 +400,9 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                 controlPositionArray[i].Clear();
             }
 
-            groupsCount = subGroups.Count;
+            subGroupsCount = subGroups.Count;
 
-            if (groupsCount <= 0)
+            if (subGroupsCount <= 0)
             {
                 return;
             }
@@ -417,7 +417,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             double mediumColumnXPos = 0;
             double smallColumnXPos = 0;
 
-            for (i = 0; i < groupsCount; i++)
+            for (i = 0; i < subGroupsCount; i++)
             {
                 CalculateSubGroupInfo(i, controlIndex, ref largeColumnXPos, ref mediumColumnXPos, ref smallColumnXPos);
                 largeWidth += subGroups[i].LargeWidth;
@@ -756,14 +756,14 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             }
 
             int 
-                columnIndex = 0,
+                rowIndex = 0,
                 childIndex;
-            double controlWidth, columnWidth, delLength;
+            double columnWidth, controlWidth, columnXPos;
 
             int columnNumber = 0;
-            columnWidth = 0;
-            delLength = 0;
             controlWidth = 0;
+            columnXPos = 0;
+            columnWidth = 0;
 
             for (childIndex = 0; childIndex < childrenLength; childIndex++)
             {
@@ -782,67 +782,67 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                 IRibbonControl iRControl = uiElement as IRibbonControl;
                 if (iRControl.MannualState == ControlSizeStyle.Large)
                 {
-                    if (columnIndex > 0)
+                    if (rowIndex > 0)
                     {
-                        columnWidthArray[MannualIndex].Add(controlWidth);
-                        delLength += controlWidth;
+                        columnWidthArray[MannualIndex].Add(columnWidth);
+                        columnXPos += columnWidth;
                     }
 
-                    controlWidth = 0.0;
+                    columnWidth = 0.0;
                     columnNumber++;
 
-                    controlWidth = iRControl.LargeWidth;
+                    columnWidth = iRControl.LargeWidth;
 
-                    controlPositionArray[MannualIndex].Add(new ControlPosition(0, columnNumber - 1, FullRowSpan, controlWidth, delLength));
-                    columnWidthArray[MannualIndex].Add(controlWidth);
-                    delLength += controlWidth;
-                    columnIndex = 0;
+                    controlPositionArray[MannualIndex].Add(new ControlPosition(0, columnNumber - 1, FullRowSpan, columnWidth, columnXPos));
+                    columnWidthArray[MannualIndex].Add(columnWidth);
+                    columnXPos += columnWidth;
+                    rowIndex = 0;
                 }
                 else
                 {
-                    if (columnIndex == 0)
+                    if (rowIndex == 0)
                     {
                         columnNumber++;
-                        controlWidth = 0.0;
+                        columnWidth = 0.0;
                     }
 
                     if (iRControl.MannualState == ControlSizeStyle.Medium)
                     {
-                        columnWidth = iRControl.MediumWidth;
+                        controlWidth = iRControl.MediumWidth;
                     }
                     else
                     {
-                        columnWidth = iRControl.SmallWidth;
+                        controlWidth = iRControl.SmallWidth;
                     }
 
-                    controlPositionArray[MannualIndex].Add(new ControlPosition(columnIndex, columnNumber - 1, NormalRowSpan, columnWidth, delLength));
-                    controlWidth = (columnWidth > controlWidth) ? columnWidth : controlWidth;
+                    controlPositionArray[MannualIndex].Add(new ControlPosition(rowIndex, columnNumber - 1, NormalRowSpan, controlWidth, columnXPos));
+                    columnWidth = (controlWidth > columnWidth) ? controlWidth : columnWidth;
 
-                    columnIndex++;
+                    rowIndex++;
 
-                    if (columnIndex >= FullRowSpan)
+                    if (rowIndex >= FullRowSpan)
                     {
-                        columnWidthArray[MannualIndex].Add(controlWidth);
-                        delLength += controlWidth;
+                        columnWidthArray[MannualIndex].Add(columnWidth);
+                        columnXPos += columnWidth;
 
-                        columnIndex = 0;
+                        rowIndex = 0;
                     }
                 }
             }
 
-            if (columnIndex > 0)
+            if (rowIndex > 0)
             {
-                columnWidthArray[MannualIndex].Add(controlWidth);
-                delLength += controlWidth;
+                columnWidthArray[MannualIndex].Add(columnWidth);
+                columnXPos += columnWidth;
             }
 
             var innerBorderPadding = GroupOuterConstant.BorderThickness.Left + GroupOuterConstant.BorderThickness.Right + GroupOuterConstant.Margin.Left
                                    + GroupOuterConstant.Margin.Right + GroupContentConstant.BorderThickness.Left + GroupContentConstant.BorderThickness.Right
                                    + GroupContentConstant.Padding.Left + GroupContentConstant.Padding.Right + GroupContentConstant.ItemPanelMargin.Left + GroupContentConstant.ItemPanelMargin.Right;
 
-            largeWidth = delLength + innerBorderPadding;
-            mediumWidth = ((delLength > RibbonConstant.CollapsedGroupWidth) ? RibbonConstant.CollapsedGroupWidth : delLength) + innerBorderPadding;
-            smallWidth = ((delLength > RibbonConstant.CollapsedGroupWidth) ? RibbonConstant.CollapsedGroupWidth : delLength) + innerBorderPadding;
+            largeWidth = columnXPos + innerBorderPadding;
+            mediumWidth = ((columnXPos > RibbonConstant.CollapsedGroupWidth) ? RibbonConstant.CollapsedGroupWidth : columnXPos) + innerBorderPadding;
+            smallWidth = ((columnXPos > RibbonConstant.CollapsedGroupWidth) ? RibbonConstant.CollapsedGroupWidth : columnXPos) + innerBorderPadding;
             collapsedWidth = RibbonConstant.CollapsedGroupWidth + innerBorderPadding;
 
         }

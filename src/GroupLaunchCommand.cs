@@ -8,17 +8,17 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
     internal class GroupLaunchCommand : BaseCommand
     {
         /// <summary>
-        /// group member
+        /// launch button member
         /// </summary>
-        private GroupLaunchButton group;
+        private GroupLaunchButton launchButton;
 
         /// <summary>
         /// Create instance of GroupLaunchCommand class
         /// </summary>
-        /// <param name="group">The group ribbon group instance</param>
-        public GroupLaunchCommand(GroupLaunchButton group)
+        /// <param name="launchButton">The group launch button instance</param>
+        public GroupLaunchCommand(GroupLaunchButton launchButton)
         {
-            this.group = group;
+            this.launchButton = launchButton;
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
         /// <param name="e">Parameter that can be checked</param>
         public override void OnExecute(object sender, ExecutedRoutedEventArgs e)
         {
-            this.group.RaiseLaunchedButtonClickedEvent();
+            this.launchButton.RaiseLaunchedButtonClickedEvent();
         }
     }
 }

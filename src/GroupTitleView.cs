@@ -7,7 +7,7 @@ using System.Windows.Data;
 namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 {
     /// <summary>
-    /// predex名の定義
+    /// グループのタイトル部分（タイトルと起動ボタン）の動作を定義しています。
     /// </summary>
     [TemplatePart(Name = "PART_LaunchButton", Type = typeof(Button))]
     internal class GroupTitleView : Control
@@ -58,7 +58,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             }
             if (launchButton != null)
             {
-                launchButton.Click += new RoutedEventHandler(OnLauchButtonDown);
+                launchButton.Click += new RoutedEventHandler(OnLaunchButtonClick);
             }
         }
 
@@ -94,7 +94,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             base.OnMouseLeave(e);
         }
 
-        #endregion Summary
+        #endregion
 
         private void ChangeIsMouseOver()
         {
@@ -105,7 +105,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             }
         }
 
-        private void OnLauchButtonDown(object sender, RoutedEventArgs args)
+        private void OnLaunchButtonClick(object sender, RoutedEventArgs args)
         {
             MouseButtonEventArgs e
                 = new MouseButtonEventArgs(Mouse.PrimaryDevice, (int)DateTime.Now.Ticks, MouseButton.Left);

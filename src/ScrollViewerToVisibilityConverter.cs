@@ -46,9 +46,9 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                 }
             }
 
-            Visibility verticalScrollVisibility = (Visibility)values[0];
-            Visibility horizontalScrollVisibility = (Visibility)values[1];
-            double horiziontalOffset = (double)values[2];
+            Visibility horizontalScrollVisibility = (Visibility)values[0];
+            Visibility verticalScrollVisibility = (Visibility)values[1];
+            double horizontalOffset = (double)values[2];
             double verticalOffset = (double)values[3];
             double scrollableWidth = (double)values[4];
             double scrollableHeight = (double)values[5];
@@ -58,7 +58,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             switch (location)
             {
                 case "Left":
-                    if (verticalScrollVisibility == Visibility.Visible && horiziontalOffset > 0)
+                    if (horizontalScrollVisibility == Visibility.Visible && horizontalOffset > 0)
                     {
                         return Visibility.Visible;
                     }
@@ -68,7 +68,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                     }
 
                 case "Up":
-                    if (horizontalScrollVisibility == Visibility.Visible && verticalOffset > 0)
+                    if (verticalScrollVisibility == Visibility.Visible && verticalOffset > 0)
                     {
                         return Visibility.Visible;
                     }
@@ -78,7 +78,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                     }
 
                 case "Right":
-                    if (verticalScrollVisibility == Visibility.Visible && horiziontalOffset < scrollableWidth)
+                    if (horizontalScrollVisibility == Visibility.Visible && horizontalOffset < scrollableWidth)
                     {
                         return Visibility.Visible;
                     }
@@ -88,7 +88,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
                     }
 
                 case "Down":
-                    if (horizontalScrollVisibility == Visibility.Visible && verticalOffset < scrollableHeight)
+                    if (verticalScrollVisibility == Visibility.Visible && verticalOffset < scrollableHeight)
                     {
                         return Visibility.Visible;
                     }
