@@ -517,7 +517,8 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 	                Thickness th = this.BorderThickness;
 	                RibbonCommonConstant.RestrictBorderThickness(RibbonConstant.MaxBorderThickness, ref  th);
 	                this.BorderThickness = th;
-	                if (this.borderThicknessChanged == null)
+	                // a clamped value re-enters this method, which hands it on; the value it replaced is not handed on
+	                if (this.borderThicknessChanged == null || th != (Thickness)e.NewValue)
 	                {
 	                    return;
 	                }

@@ -404,6 +404,11 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 
             if (subGroupsCount <= 0)
             {
+                // no controls left: the widths of an empty grid, as it starts
+                largeWidth = RibbonConstant.DefaultGroupLargeWidth;
+                mediumWidth = RibbonConstant.DefaultGroupMediumWidth;
+                smallWidth = RibbonConstant.DefaultGroupSmallWidth;
+                collapsedWidth = RibbonConstant.CollapsedGroupWidth;
                 return;
             }
 
@@ -752,6 +757,11 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
 
             if (childrenLength <= 0)
             {
+                // no controls left: the widths of an empty grid, as it starts
+                largeWidth = RibbonConstant.DefaultGroupLargeWidth;
+                mediumWidth = RibbonConstant.DefaultGroupMediumWidth;
+                smallWidth = RibbonConstant.DefaultGroupSmallWidth;
+                collapsedWidth = RibbonConstant.CollapsedGroupWidth;
                 return;
             }
 

@@ -51,11 +51,12 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             //バグが出る
 
             titleText = GetTemplateChild("TitleText") as TextBlock;
-            //remove the duplicated initialization to save \
-            if (launchButton == null)
+            //unhook the previous template's button, so that a new template's button is the one handled, once
+            if (launchButton != null)
             {
-                launchButton = GetTemplateChild("PART_LaunchButton") as Button;
+                launchButton.Click -= new RoutedEventHandler(OnLaunchButtonClick);
             }
+            launchButton = GetTemplateChild("PART_LaunchButton") as Button;
             if (launchButton != null)
             {
                 launchButton.Click += new RoutedEventHandler(OnLaunchButtonClick);

@@ -14,6 +14,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
         private RibbonTabControl mainTabControl;
         private ToolTip mainToolTip;
         private int previousSelectIndex;
+        private Window ribbonWindow;
 
 
         #region
@@ -301,6 +302,9 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             {
                 window.Deactivated += OnRibbonContainerDeactivated;
             }
+
+            // kept for Unloaded, where a ribbon already taken out of the tree finds no window
+            this.ribbonWindow = window;
         }
 
         private void OnRibbonUnloaded(object sender, RoutedEventArgs e)
@@ -308,7 +312,7 @@ namespace Welbetor.IA.iPCS.Platform.View.CWF.Ribbon
             this.Unloaded -= OnRibbonUnloaded;
             this.Loaded += OnRibbonLoaded;
 
-            Window window = Window.GetWindow(this);
+            Window window = this.ribbonWindow;
             if (window != null)
             {
                 window.Deactivated -= OnRibbonContainerDeactivated;
